@@ -1,0 +1,6 @@
+using Microsoft.Practices.Prism.Events;
+
+namespace GalviVia.UI.Modules.Configuration.Events
+{
+    public class DownloadToolEvent : CompositePresentationEvent<string> { }
+}

@@ -1,0 +1,31 @@
+using Microsoft.Practices.Prism.Modularity;
+using Microsoft.Practices.Prism.Regions;
+using Microsoft.Practices.Unity;
+using GalviVia.UI.Modules.MetadataBrowser.Views;
+using GalviVia.UI.Modules.MetadataBrowser.DataProviders;
+
+namespace GalviVia.UI.Modules.MetadataBrowser
+{
+    /// <summary>
+    /// Prism calls Initialize when this module is loaded.
+    /// </summary>
+    public class ModuleInit : IModule
+    {
+        readonly IRegionManager _regionManager;
+        readonly IUnityContainer _container;
+
+        public ModuleInit(IUnityContainer container, IRegionManager regionManager)
+        {
+            _container = container;
+            _regionManager = regionManager;
+         }
+        public void Initialize()
+        {
+            // The region name must match the one the shell declares, or the toolbar view never
+            // appears.
+            _regionManager.RegisterViewWithRegion("ToolbarRegion", typeof(ToolbarView));
+
+        }
+    }
+
+}
