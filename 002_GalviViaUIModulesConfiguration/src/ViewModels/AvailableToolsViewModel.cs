@@ -3,8 +3,6 @@ using System.Linq;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
-using System.Windows.Media.Animation;
 using GalviVia.Core.Enum;
 
 using GalviVia.UI.Core.DataProviders;

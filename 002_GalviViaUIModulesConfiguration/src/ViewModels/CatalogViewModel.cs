@@ -2,7 +2,6 @@ using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Unity;
 using Microsoft.Practices.Prism.Regions;
-using GalviVia.Core.Model;
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;
@@ -17,8 +16,6 @@ using GalviVia.UI.Core.Dialogs;
 using GalviVia.Core.CrmSdk;
 using GalviVia.UI.Core.DataProviders;
 using GalviVia.UI.Modules.Configuration.Model;
-using Microsoft.Practices.Prism.Interactivity;
-using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
 
 
 namespace GalviVia.UI.Modules.Configuration.ViewModels
@@ -54,6 +51,7 @@ namespace GalviVia.UI.Modules.Configuration.ViewModels
                            WebResponse response = GETRequest.EndGetResponse(result);
                            string ns = "http://schemas.datacontract.org/2004/07/GalviVia.Service.Configuration";
                            var xmlList = XDocument.Load(response.GetResponseStream(), LoadOptions.SetBaseUri);
+                           response.Close();
                            bool runningOnline = ClientScript.IsCRMOnline();
                            foreach (var item in xmlList.Root.Elements())
                            {
@@ -204,6 +202,7 @@ namespace GalviVia.UI.Modules.Configuration.ViewModels
                     WebResponse response = GETRequest.EndGetResponse(result);
                     string ns = "http://schemas.datacontract.org/2004/07/GalviVia.Service.Configuration";
                     var xmlTool = XDocument.Load(response.GetResponseStream(), LoadOptions.SetBaseUri);
+                    response.Close();
                     XElement toolElement = xmlTool.Root;
                     Tool retrievedTool = new Tool
                                    {

@@ -1,5 +1,6 @@
 using System;
 using GalviVia.Core;
+using CrmSdk = GalviVia.Core.CrmSdk;
 
 namespace GalviVia.UI.Modules.MetadataBrowser.DataProviders
 {

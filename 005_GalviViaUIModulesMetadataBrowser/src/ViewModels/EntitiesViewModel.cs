@@ -1,6 +1,7 @@
 using GalviVia.Core.CrmSdk;
 using GalviVia.UI.Core.ViewModel;
 using GalviVia.UI.Modules.MetadataBrowser.DataProviders;
+using GalviVia.UI.Modules.MetadataBrowser.Events;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
@@ -67,6 +68,7 @@ namespace GalviVia.UI.Modules.MetadataBrowser.ViewModels
 
             CloseViewCommand = new DelegateCommand<object>(CloseView, CanCloseView);
             LoadEntitiesCommand = new DelegateCommand<object>(LoadEntities, CanLoadEntities);
+            LoadEntityCommand = new DelegateCommand<object>(LoadEntity, CanLoadEntity);
             SearchCommand = new DelegateCommand<object>(Search, CanSearch);
 
             _dataProvider = new CRMDataProvider();
@@ -105,6 +107,17 @@ namespace GalviVia.UI.Modules.MetadataBrowser.ViewModels
         private void LoadEntities(object commandArg)
         {
             RetrieveEntities();
+        }
+
+        /// <summary>
+        /// The argument is the grid's selected row; its logical name is announced so the module
+        /// opens the entity view. With no row selected nothing happens.
+        /// </summary>
+        private void LoadEntity(object commandArg)
+        {
+            EntityMetadata entity = commandArg as EntityMetadata;
+            if (entity != null)
+                EventAggregator.GetEvent<LoadEntityEvent>().Publish(entity.LogicalName);
         }
 
         /// <summary>

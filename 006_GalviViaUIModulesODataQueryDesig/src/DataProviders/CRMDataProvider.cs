@@ -4,7 +4,6 @@ using GalviVia.UI.Modules.ODataQueryDesigner.Model;
 using GalviVia.Core;
 using GalviVia.Core.CrmSdk;
 using System.ServiceModel;
-using System.Collections.Generic;
 using System.Linq;
 
 namespace GalviVia.UI.Modules.ODataQueryDesigner.DataProviders

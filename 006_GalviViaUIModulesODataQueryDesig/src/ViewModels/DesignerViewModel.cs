@@ -13,7 +13,6 @@ using Microsoft.Practices.Prism.Regions;
 //Unity
 using Microsoft.Practices.Unity;
 
-using GalviVia.UI.Core.Constants;
 using GalviVia.UI.Core.ViewModel;
 using GalviVia.UI.Modules.ODataQueryDesigner.DataProviders;
 using GalviVia.UI.Modules.ODataQueryDesigner.Helpers;

@@ -49,7 +49,7 @@ namespace GalviVia.TraceTool.Core.Helpers
                 {
                     // The label for a category uses underscores where the trace category names use
                     // dots, so they are swapped before comparing.
-                    Category = WCFHelper.GetOptionSetLabel("galvivia_traceaction ", "galvivia_tracecategory", 
+                    Category = WCFHelper.GetOptionSetLabel("galvivia_traceaction", "galvivia_tracecategory", 
                         ((OptionSetValue)InputEntity["galvivia_tracecategory"]).Value, Service).Replace("_", ".");
                 }
 
@@ -57,7 +57,7 @@ namespace GalviVia.TraceTool.Core.Helpers
                 string Level = string.Empty;
                 if (InputEntity.Contains("galvivia_tracelevel"))
                 {
-                    Level = WCFHelper.GetOptionSetLabel("galvivia_traceaction ", "galvivia_tracelevel",
+                    Level = WCFHelper.GetOptionSetLabel("galvivia_traceaction", "galvivia_tracelevel",
                         ((OptionSetValue)InputEntity["galvivia_tracelevel"]).Value, Service);
                 }
 
@@ -108,7 +108,7 @@ namespace GalviVia.TraceTool.Core.Helpers
                 {
                     // This keeps just the file name, which is what gets matched against
                     // galvivia_tracefilename and stored as galvivia_name.
-                    string infile = file.Substring(file.LastIndexOf("\\") + 1);
+                    string infile = Path.GetFileName(file);
                     // Because | binds tighter than &&, this reads as (name matches or no name
                     // given) && (path contains the type filter or no filter given). Both parts
                     // must hold for a file to be parsed.
@@ -313,7 +313,7 @@ namespace GalviVia.TraceTool.Core.Helpers
                 {
                     //Initial Trace file object
                     TraceFile trace = new TraceFile(file);
-                    string infile = file.Substring(file.LastIndexOf("\\") + 1);
+                    string infile = Path.GetFileName(file);
 
                     //Insert Header information into CRM
                     Entity Trace_File = new Entity("galvivia_tracefile");

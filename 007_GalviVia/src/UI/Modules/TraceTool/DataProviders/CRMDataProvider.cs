@@ -62,7 +62,7 @@ namespace GalviVia.UI.Modules.TraceTool.DataProviders
                 // item would send 0 as a real file type.
                 if (filetype != null && filetype.Name != "All File Types")
                 {
-                    entity["galvivia_tracfiletype"] = new OptionSetValue() { Value = int.Parse(filetype.Value) };
+                    entity["galvivia_filetype"] = new OptionSetValue() { Value = int.Parse(filetype.Value) };
                 }
                 // The date range is always sent, even when no other filter is.
                 entity["galvivia_startdate"] = from;
@@ -136,9 +136,7 @@ namespace GalviVia.UI.Modules.TraceTool.DataProviders
                 if (filetype != null && filetype.Name != "All File Types")
                 {
                     condition = new ConditionExpression();
-                    condition.AttributeName = "galvivia_FileType";
-                    // This attribute name differs in case from the others; it is kept as written
-                    // because the query matches on it.
+                    condition.AttributeName = "galvivia_filetype";
                     condition.Operator = ConditionOperator.Equal;
                     condition.Values.Add(filetype.Value);
                     linkEntity.LinkCriteria.Conditions.Add(condition);

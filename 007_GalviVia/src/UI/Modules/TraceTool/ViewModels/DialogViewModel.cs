@@ -3,9 +3,7 @@ using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Unity;
 using GalviVia.UI.Core.Events;
-using GalviVia.UI.Core.Mvvm;
 using GalviVia.UI.Core.ViewModel;
-using GalviVia.UI.Core.Properties;
 
 namespace GalviVia.UI.Modules.TraceTool.ViewModels
 {

@@ -1,12 +1,10 @@
 using System;
 using System.Windows.Controls;
 using GalviVia.Core.CrmSdk;
-using GalviVia.UI.Core.Command;
 using GalviVia.UI.Core.ViewModel;
 using GalviVia.UI.Modules.TraceTool.DataProviders;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Unity;
 using GalviVia.UI.Modules.TraceTool.Model;

@@ -2,7 +2,6 @@ using System.Windows.Controls;
 using GalviVia.UI.Core.ViewModel;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Unity;
 using GalviVia.UI.Core.Events;

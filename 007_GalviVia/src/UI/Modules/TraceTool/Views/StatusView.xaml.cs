@@ -2,8 +2,6 @@ using GalviVia.UI.Core.View;
 using GalviVia.UI.Modules.TraceTool.ViewModels;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
-using System.Windows.Media.Animation;
 
 namespace GalviVia.UI.Modules.TraceTool.Views
 {

@@ -1,0 +1,28 @@
+using Microsoft.Practices.Prism.Modularity;
+using Microsoft.Practices.Prism.Regions;
+using Microsoft.Practices.Unity;
+using GalviVia.UI.Modules.JavaScriptConverter.Views;
+
+namespace GalviVia.UI.Modules.JavaScriptConverter
+{
+    /// <summary>
+    /// Prism calls Initialize when this module is loaded.
+    /// </summary>
+    public class ModuleInit : IModule
+    {
+        readonly IRegionManager _regionManager;
+        readonly IUnityContainer _container;
+
+        public ModuleInit(IUnityContainer container, IRegionManager regionManager)
+        {
+            _container = container;
+            _regionManager = regionManager;
+        }
+
+        public void Initialize()
+        {
+            // The toolbar view is created when the shell's ToolbarRegion exists.
+            _regionManager.RegisterViewWithRegion("ToolbarRegion", typeof(ToolbarView));
+        }
+    }
+}

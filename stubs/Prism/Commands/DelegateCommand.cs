@@ -1,0 +1,36 @@
+// Stand-in for Prism 4's Microsoft.Practices.Prism.Commands.DelegateCommand<T>.
+using System;
+using System.Windows.Input;
+
+namespace Microsoft.Practices.Prism.Commands
+{
+    /// <summary>A command that calls the given delegates; RaiseCanExecuteChanged makes its sources ask again.</summary>
+    public class DelegateCommand<T> : ICommand
+    {
+        private readonly Action<T> _executeMethod;
+        private readonly Func<T, bool> _canExecuteMethod;
+
+        public DelegateCommand(Action<T> executeMethod, Func<T, bool> canExecuteMethod)
+        {
+            if (executeMethod == null || canExecuteMethod == null) throw new ArgumentNullException("executeMethod");
+            _executeMethod = executeMethod;
+            _canExecuteMethod = canExecuteMethod;
+        }
+
+        public event EventHandler CanExecuteChanged;
+
+        public bool CanExecute(T parameter) { return _canExecuteMethod(parameter); }
+
+        public void Execute(T parameter) { _executeMethod(parameter); }
+
+        public void RaiseCanExecuteChanged()
+        {
+            EventHandler handler = CanExecuteChanged;
+            if (handler != null) handler(this, EventArgs.Empty);
+        }
+
+        bool ICommand.CanExecute(object parameter) { return CanExecute((T)parameter); }
+
+        void ICommand.Execute(object parameter) { Execute((T)parameter); }
+    }
+}

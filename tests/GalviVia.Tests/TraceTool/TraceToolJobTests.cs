@@ -1,0 +1,109 @@
+using System;
+using System.IO;
+using CrmServer;
+using Silverlight.Hosting;
+using Xunit;
+using TraceSettings = Microsoft.Xrm.Sdk.Deployment.TraceSettings;
+
+namespace GalviVia.Tests.TraceTool
+{
+    [Collection("Host")]
+    public class TraceToolJobTests : IClassFixture<TraceServer>
+    {
+        public TraceToolJobTests(TraceServer server)
+        {
+            TraceServer.Clear();
+            Server.Store.TraceSettings = new TraceSettings { Enabled = false, Categories = "*:Off" };
+            HostPage.Open(TraceServer.Url);
+            HostPage.StartApplication("GalviVia.UI.Shell");
+        }
+
+        static string Shows(string text)
+        {
+            string shown = null;
+            HostPage.WaitFor(() => (shown = HostPage.Show()).Contains(text), 15000);
+            Assert.Contains(text, shown);
+            return shown;
+        }
+
+        static void OpenTraces(int level, int fileType)
+        {
+            Assert.True(HostPage.Click("View Traces"));
+            Shows("TracesBodyView");
+            HostPage.Pick("uxLevel", level);
+            HostPage.Pick("uxFileType", fileType);
+            HostPage.Type("uxFrom", "2026-03-02");
+            HostPage.Type("uxTo", "2026-03-03");
+        }
+
+        [Fact]
+        public void StatusShowsTheDeploymentSettings()
+        {
+            Server.Store.TraceSettings = new TraceSettings { Enabled = true, Categories = "Platform.Sdk:Verbose" };
+            Assert.True(HostPage.Click("Trace Status"));
+            string shown = Shows("uxTraceStatus: Enabled");
+            Assert.Contains("uxLevel: Verbose", shown);
+            Assert.Contains("uxCategory: Platform_Sdk", shown);
+        }
+
+        [Fact]
+        public void ToggleTurnsTracingOnThenOff()
+        {
+            Assert.True(HostPage.Click("Trace Status"));
+            Shows("uxTraceStatus: Disabled");
+            HostPage.Pick("uxLevel", 0);
+            HostPage.Pick("uxCategory", 15);
+            Assert.True(HostPage.Click("Toggle Tracing"));
+            Shows("uxTraceStatus: Enabled");
+            Assert.Equal("Platform.Sdk:Error", Server.Store.TraceSettings.Categories);
+            Assert.True(HostPage.Click("Toggle Tracing"));
+            Shows("uxTraceStatus: Disabled");
+            Assert.False(Server.Store.TraceSettings.Enabled);
+        }
+
+        [Fact]
+        public void ToggleWithoutLevelSendsNothing()
+        {
+            Server.Store.TraceSettings = new TraceSettings { Enabled = false, Categories = string.Empty };
+            Assert.True(HostPage.Click("Trace Status"));
+            Shows("uxTraceStatus: Disabled");
+            HostPage.Pick("uxCategory", 15);
+            Assert.True(HostPage.Click("Toggle Tracing"));
+            HostPage.WaitIdle(500, 3000);
+            Assert.Equal(string.Empty, Server.Store.TraceSettings.Categories);
+        }
+
+        [Fact]
+        public void LoadWithForceTracingStoresAndListsTheServerTraces()
+        {
+            OpenTraces(0, 1);
+            HostPage.Type("uxForceTracing", "true");
+            Assert.True(HostPage.Click("Load Traces"));
+            string shown = Shows("Traces Viewer (1)");
+            Assert.Contains("Error | Platform.Sdk", shown);
+            Assert.Equal(TraceServer.WebFile, Assert.Single(Server.Store.Records("galvivia_tracefile"))["galvivia_name"]);
+        }
+
+        [Fact]
+        public void LoadListsTheStoredTracesThatMatch()
+        {
+            TraceServer.Act(3);
+            OpenTraces(0, 3);
+            Shows(TraceServer.AsyncFile);
+            Assert.True(HostPage.Click("Load Traces"));
+            Shows("Traces Viewer (1)");
+        }
+
+        [Fact]
+        public void BrowseShowsTheLocalFileEntriesOfTheLevel()
+        {
+            OpenTraces(1, 0);
+            TextReader input = Console.In;
+            Console.SetIn(new StringReader(TraceParserTests.SamplePath + Environment.NewLine));
+            try { Assert.True(HostPage.Click("Browse")); }
+            finally { Console.SetIn(input); }
+            string shown = Shows("Traces Viewer (1)");
+            Assert.Contains("Info | Platform.Async", shown);
+        }
+    }
+}
