@@ -38,7 +38,9 @@ namespace GalviVia.Core.Service
         {
             WebRequest request = WebRequest.Create(new Uri(ServiceUrl + path));
             request.Method = "GET";
-            request.BeginGetResponse(callback, request);
+            // As in the browser, the response never arrives inside the caller: the request is
+            // started off the calling thread.
+            System.Threading.ThreadPool.QueueUserWorkItem(state => request.BeginGetResponse(callback, request));
             return request;
         }
     }

@@ -117,7 +117,10 @@ namespace GalviVia.Tests.Configuration
             string shown = Shows("DataGrid datagridCatalog: 1 rows");
             Assert.Contains("Metadata Browser", shown);
         }
+    }
 
+    public class ImportJobParsingTests
+    {
         [Theory]
         [InlineData("<importexportxml progress=\"40.5\" processed=\"false\" />", false, 40.5, false, null)]
         [InlineData("<importexportxml progress=\"100\" processed=\"true\"><solutionManifests><solutionManifest><result result=\"success\" errorcode=\"0\" errortext=\"\" /></solutionManifest></solutionManifests></importexportxml>", true, 100, true, null)]

@@ -11,7 +11,7 @@ namespace GalviVia.Tests.JavaScriptConverter
     /// <summary>The stand-in CRM server with one JScript web resource besides the conversion list.</summary>
     public class JSConverterServer : IDisposable
     {
-        public const string Url = "http://127.0.0.1:5571";
+        public const string Url = "http://127.0.0.1:5565";
         public const string Script = "crmForm.all.name.DataValue = 'x';";
         public const string Converted = "Xrm.Page.getAttribute(\"name\").setValue('x');";
         readonly IDisposable _server = Server.Start(Url);
