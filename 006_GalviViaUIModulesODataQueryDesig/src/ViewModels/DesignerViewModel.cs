@@ -875,7 +875,7 @@ namespace GalviVia.UI.Modules.ODataQueryDesigner.ViewModels
                         // Text is appended, not replaced. Execute clears the builder first, so
                         // each run shows only its own response.
                         this.ATOMResultXml.Append(sr.ReadToEnd());
-                        //response.Close();
+                        response.Close();
                         this.ResultXml = "Successful";
 
                         RaisePropertyChanged("ResultXml");
@@ -927,7 +927,7 @@ namespace GalviVia.UI.Modules.ODataQueryDesigner.ViewModels
                             StreamReader sr = new StreamReader(response.GetResponseStream());
 
                             this.JSONResultXml.Append(sr.ReadToEnd());
-                            //response.Close();
+                            response.Close();
                             this.ResultXml = "Successful";
 
                             RaisePropertyChanged("ResultXml");
