@@ -3,6 +3,7 @@ using System.Collections.ObjectModel;
 using System.Text;
 using GalviVia.Core;
 using GalviVia.Core.CrmSdk;
+using GalviVia.Core.Enum;
 
 namespace GalviVia.UI.Modules.JavaScriptConverter.DataProviders
 {
@@ -20,12 +21,11 @@ namespace GalviVia.UI.Modules.JavaScriptConverter.DataProviders
         }
 
         /// <summary>
-        /// All web resources of type JScript (3), with their id and name.
+        /// All web resources of type JScript, through the shared provider's list by type.
         /// </summary>
         public void RetrieveWebResourceList(AsyncCallback asyncCallback)
         {
-            IOrganizationService service = WCFHelper.GetConnection(_server);
-            service.BeginRetrieveMultiple(CreateQuery("webresourcetype", 3, "webresourceid", "name"), asyncCallback, service);
+            new GalviVia.UI.Core.DataProviders.CRMDataProvider().RetrieveWebResourceList(WebResourceType.JSCRIPT, asyncCallback);
         }
 
         public void RetrieveWebResource(String WebResourceId, AsyncCallback asyncCallback)
@@ -39,7 +39,17 @@ namespace GalviVia.UI.Modules.JavaScriptConverter.DataProviders
         public void RetrieveWebResourceByName(String WebResourceName, AsyncCallback asyncCallback)
         {
             IOrganizationService service = WCFHelper.GetConnection(_server);
-            service.BeginRetrieveMultiple(CreateQuery("name", WebResourceName, "webresourceid", "name", "content"), asyncCallback, service);
+            QueryExpression query = new QueryExpression();
+            query.EntityName = "webresource";
+            query.ColumnSet = new ColumnSet();
+            query.ColumnSet.Columns = new ObservableCollection<string>(new string[] { "webresourceid", "name", "content" });
+            query.Criteria = new FilterExpression();
+            ConditionExpression condition = new ConditionExpression();
+            condition.AttributeName = "name";
+            condition.Operator = ConditionOperator.Equal;
+            condition.Values.Add(WebResourceName);
+            query.Criteria.Conditions.Add(condition);
+            service.BeginRetrieveMultiple(query, asyncCallback, service);
         }
 
         /// <summary>
@@ -66,24 +76,6 @@ namespace GalviVia.UI.Modules.JavaScriptConverter.DataProviders
             request.Parameters.Add(new KeyValuePair<string, object>("ParameterXml",
                 "<importexportxml><webresources><webresource>{" + WebResourceId + "}</webresource></webresources></importexportxml>"));
             service.BeginExecute(request, asyncCallback, service);
-        }
-
-        /// <summary>
-        /// A query on webresource where attribute equals value, returning the given columns.
-        /// </summary>
-        private QueryExpression CreateQuery(string attribute, object value, params string[] columns)
-        {
-            QueryExpression query = new QueryExpression();
-            query.EntityName = "webresource";
-            query.ColumnSet = new ColumnSet();
-            query.ColumnSet.Columns = new ObservableCollection<string>(columns);
-            query.Criteria = new FilterExpression();
-            ConditionExpression condition = new ConditionExpression();
-            condition.AttributeName = attribute;
-            condition.Operator = ConditionOperator.Equal;
-            condition.Values.Add(value);
-            query.Criteria.Conditions.Add(condition);
-            return query;
         }
     }
 }
