@@ -12,6 +12,7 @@ using Microsoft.Practices.Unity;
 using Microsoft.Xrm.Sdk;
 using Silverlight.Hosting;
 using Xunit;
+using static GalviVia.Tests.ShellPage;
 
 namespace GalviVia.Tests.Configuration
 {
@@ -42,8 +43,7 @@ namespace GalviVia.Tests.Configuration
         /// <summary>Starts the shell on serverUrl and opens the view in BodyRegion as a toolbar command does.</summary>
         static T Open<T>(string serverUrl)
         {
-            HostPage.Open(serverUrl);
-            HostPage.StartApplication("GalviVia.UI.Shell");
+            ShellPage.Start(serverUrl);
             return HostPage.Run(() =>
             {
                 var container = (IUnityContainer)ServiceLocator.Current.GetInstance(typeof(IUnityContainer));
@@ -53,15 +53,10 @@ namespace GalviVia.Tests.Configuration
             });
         }
 
-        static string[] Names(IOrderedEnumerable<Tool> tools) { return HostPage.Run(() => tools == null ? null : tools.Select(t => t.DisplayName).ToArray()); }
+        /// <summary>How long a catalogue step may take to show.</summary>
+        const int Wait = 20000;
 
-        static string Shows(string text)
-        {
-            string shown = null;
-            HostPage.WaitFor(() => (shown = HostPage.Show()).Contains(text), 20000);
-            Assert.Contains(text, shown);
-            return shown;
-        }
+        static string[] Names(IOrderedEnumerable<Tool> tools) { return HostPage.Run(() => tools == null ? null : tools.Select(t => t.DisplayName).ToArray()); }
 
         [Fact]
         public void AvailableToolsListsModuleWebResourcesSortedAndSearches()
@@ -83,13 +78,13 @@ namespace GalviVia.Tests.Configuration
         public void CatalogListsSearchesAndInstallsATool()
         {
             Open<CatalogView>(ConfigurationServers.Url);
-            Shows("DataGrid datagridCatalog: 2 rows");
+            Shows("DataGrid datagridCatalog: 2 rows", Wait);
             HostPage.Type("uxSearchText", "meta");
             HostPage.Click("Search");
-            Shows("DataGrid datagridCatalog: 1 rows");
+            Shows("DataGrid datagridCatalog: 1 rows", Wait);
             HostPage.Pick("datagridCatalog", 0);
             HostPage.Click("Download and Install");
-            Shows("Metadata Browser Installation Successful.");
+            Shows("Metadata Browser Installation Successful.", Wait);
             Assert.True(HostPage.Click("Close"));
 
             var vm = (AvailableToolsViewModel)Open<AvailableToolsView>(ConfigurationServers.Url).DataContext;
@@ -101,12 +96,12 @@ namespace GalviVia.Tests.Configuration
         public void ToolWithoutSolutionFileIsNotInstalled()
         {
             Open<CatalogView>(ConfigurationServers.Url);
-            Shows("Trace Tool");
+            Shows("Trace Tool", Wait);
             HostPage.Type("uxSearchText", "trace");
             HostPage.Click("Search");
             HostPage.Pick("datagridCatalog", 0);
             HostPage.Click("Download and Install");
-            Shows("Import of Tool Trace Tool failed. Solution File not available.");
+            Shows("Import of Tool Trace Tool failed. Solution File not available.", Wait);
             Assert.True(HostPage.Click("Close"));
         }
 
@@ -114,7 +109,7 @@ namespace GalviVia.Tests.Configuration
         public void OnlineHidesToolsNotAvailableOnline()
         {
             Open<CatalogView>("https://contoso.crm.dynamics.com");
-            string shown = Shows("DataGrid datagridCatalog: 1 rows");
+            string shown = Shows("DataGrid datagridCatalog: 1 rows", Wait);
             Assert.Contains("Metadata Browser", shown);
         }
     }

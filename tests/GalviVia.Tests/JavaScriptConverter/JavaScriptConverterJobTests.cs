@@ -5,6 +5,7 @@ using CrmServer;
 using Microsoft.Xrm.Sdk;
 using Silverlight.Hosting;
 using Xunit;
+using static GalviVia.Tests.ShellPage;
 
 namespace GalviVia.Tests.JavaScriptConverter
 {
@@ -28,18 +29,9 @@ namespace GalviVia.Tests.JavaScriptConverter
         public JavaScriptConverterJobTests(JSConverterServer crm)
         {
             _crm = crm;
-            HostPage.Open(JSConverterServer.Url);
-            HostPage.StartApplication("GalviVia.UI.Shell");
+            ShellPage.Start(JSConverterServer.Url);
             Assert.True(HostPage.Click("JavaScript Converter"));
             Shows("new_/account.js");
-        }
-
-        static string Shows(string text)
-        {
-            string shown = null;
-            HostPage.WaitFor(() => (shown = HostPage.Show()).Contains(text), 15000);
-            Assert.Contains(text, shown);
-            return shown;
         }
 
         [Fact]

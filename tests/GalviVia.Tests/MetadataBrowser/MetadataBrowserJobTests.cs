@@ -8,6 +8,7 @@ using System.Xml.Linq;
 using CrmServer;
 using Silverlight.Hosting;
 using Xunit;
+using static GalviVia.Tests.ShellPage;
 
 namespace GalviVia.Tests.MetadataBrowser
 {
@@ -28,16 +29,7 @@ namespace GalviVia.Tests.MetadataBrowser
 
         public MetadataBrowserJobTests()
         {
-            HostPage.Open(MetadataServer.Url);
-            HostPage.StartApplication("GalviVia.UI.Shell");
-        }
-
-        static string Shows(string text)
-        {
-            string shown = null;
-            HostPage.WaitFor(() => (shown = HostPage.Show()).Contains(text), 15000);
-            Assert.Contains(text, shown);
-            return shown;
+            ShellPage.Start(MetadataServer.Url);
         }
 
         /// <summary>The first cell of each grid row shown.</summary>

@@ -4,6 +4,7 @@ using CrmServer;
 using Microsoft.Xrm.Sdk;
 using Silverlight.Hosting;
 using Xunit;
+using static GalviVia.Tests.ShellPage;
 
 namespace GalviVia.Tests.ODataQueryDesigner
 {
@@ -29,18 +30,9 @@ namespace GalviVia.Tests.ODataQueryDesigner
 
         public ODataQueryDesignerJobTests(ODataServer crm)
         {
-            HostPage.Open(ODataServer.Url);
-            HostPage.StartApplication("GalviVia.UI.Shell");
+            ShellPage.Start(ODataServer.Url);
             Assert.True(HostPage.Click("OData Query Designer"));
             Shows("[8] WebResourceSet");
-        }
-
-        static string Shows(string text)
-        {
-            string shown = null;
-            HostPage.WaitFor(() => (shown = HostPage.Show()).Contains(text), 15000);
-            Assert.Contains(text, shown);
-            return shown;
         }
 
         static void Type(string name, string text) { Assert.True(HostPage.Type(name, text), name); }

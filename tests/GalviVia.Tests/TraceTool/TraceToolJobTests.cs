@@ -3,6 +3,7 @@ using System.IO;
 using CrmServer;
 using Silverlight.Hosting;
 using Xunit;
+using static GalviVia.Tests.ShellPage;
 using TraceSettings = Microsoft.Xrm.Sdk.Deployment.TraceSettings;
 
 namespace GalviVia.Tests.TraceTool
@@ -14,16 +15,7 @@ namespace GalviVia.Tests.TraceTool
         {
             TraceServer.Clear();
             Server.Store.TraceSettings = new TraceSettings { Enabled = false, Categories = "*:Off" };
-            HostPage.Open(TraceServer.Url);
-            HostPage.StartApplication("GalviVia.UI.Shell");
-        }
-
-        static string Shows(string text)
-        {
-            string shown = null;
-            HostPage.WaitFor(() => (shown = HostPage.Show()).Contains(text), 15000);
-            Assert.Contains(text, shown);
-            return shown;
+            ShellPage.Start(TraceServer.Url);
         }
 
         static void OpenTraces(int level, int fileType)
