@@ -375,7 +375,6 @@ namespace CrmServer
             var context = new PluginContext { MessageName = "Create", PrimaryEntityName = target.LogicalName, PrimaryEntityId = target.Id, UserId = _userId, InitiatingUserId = _userId, Stage = 20, Mode = 0, Depth = 1, IsolationMode = 1 };
             context.InputParameters["Target"] = target;
             var services = new Dictionary<Type, object> { { typeof(IPluginExecutionContext), context }, { typeof(IExecutionContext), context }, { typeof(IOrganizationServiceFactory), new OrganizationService(_store, false, CreatePlugins, _userId) }, { typeof(ITracingService), new Tracing() } };
-            Server.WriteRegistry();
             try
             {
                 ((IPlugin)Activator.CreateInstance(type)).Execute(new ServiceProvider(services));

@@ -79,9 +79,8 @@ namespace CrmServer
 
         static string _baseUrl;
 
-        /// <summary>The values CRM setup writes under HKLM\SOFTWARE\Microsoft\MSCRM (written again
-        /// before a plug-in runs, as another server on this machine may have written its own).</summary>
-        internal static void WriteRegistry()
+        /// <summary>The values CRM setup writes under HKLM\SOFTWARE\Microsoft\MSCRM.</summary>
+        static void WriteRegistry()
         {
             using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\MSCRM"))
             {
