@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using Silverlight.Hosting;
 using Xunit;
 
@@ -19,6 +21,25 @@ namespace GalviVia.Tests
             HostPage.WaitFor(() => (shown = HostPage.Show()).Contains(text), timeoutMs);
             Assert.Contains(text, shown);
             return shown;
+        }
+
+        /// <summary>A CRM server address where no server answers.</summary>
+        public const string StoppedServerUrl = "http://127.0.0.1:5599";
+
+        /// <summary>Runs act and waits until the page has written text (message boxes print theirs).</summary>
+        public static void Says(string text, Action act, int timeoutMs = 15000)
+        {
+            TextWriter console = Console.Out;
+            var output = new StringWriter();
+            TextWriter page = TextWriter.Synchronized(output);
+            Console.SetOut(page);
+            try
+            {
+                act();
+                Func<string> written = () => { lock (page) return output.ToString(); };
+                Assert.True(HostPage.WaitFor(() => written().Contains(text), timeoutMs), written());
+            }
+            finally { Console.SetOut(console); }
         }
     }
 }

@@ -92,7 +92,21 @@ namespace GalviVia.UI.Modules.Configuration.ViewModels
                 // EndRetrieveMultiple can be called on it.
                 var service = (IOrganizationService) result.AsyncState;
 
-                var response = service.EndRetrieveMultiple(result);
+                EntityCollection response;
+                try
+                {
+                    response = service.EndRetrieveMultiple(result);
+                }
+                catch (Exception ex)
+                {
+                    // The request failed: the error is shown and the view leaves its busy state.
+                    this.View.Dispatcher.BeginInvoke(() =>
+                    {
+                        MessageBox.Show("An error occurred while retrieving the available tools. " + ex.Message);
+                        IsBusy = false;
+                    });
+                    return;
+                }
            
                 ObservableCollection<Tool> tools = new ObservableCollection<Tool>();
                 
@@ -119,8 +133,6 @@ namespace GalviVia.UI.Modules.Configuration.ViewModels
                     // The grid binds to this ordered view, not to ToolList, so the list is shown
                     // sorted by display name.
                     FilteredToolList = tools.OrderBy(t => t.DisplayName);
-                    // Cleared only on success; if EndRetrieveMultiple throws, the busy flag stays
-                    // set.
                     IsBusy = false;
                 };
 
@@ -162,10 +174,16 @@ namespace GalviVia.UI.Modules.Configuration.ViewModels
                 SearchText = searchtext;
             }
 
+            // ToolList is null until loading finishes; there is nothing to search yet.
+            if (ToolList == null)
+            {
+                return;
+            }
+
             if (!string.IsNullOrEmpty(SearchText))
             {
                 // Matching ignores case and finds the text anywhere in the display name, e.g.
-                // "conf" matches "Configuration". ToolList is null until loading finishes.
+                // "conf" matches "Configuration".
                 FilteredToolList = ToolList.Where(t => t.DisplayName.ToLowerInvariant().Contains(SearchText.ToLowerInvariant())).OrderBy(t => t.DisplayName);
             }
             else

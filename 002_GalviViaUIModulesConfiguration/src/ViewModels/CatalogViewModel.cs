@@ -119,10 +119,14 @@ namespace GalviVia.UI.Modules.Configuration.ViewModels
             if (!string.IsNullOrEmpty(parameter))
                 SearchText = parameter;
 
+            // Nothing to search until the catalog has loaded.
+            if (ToolList == null)
+                return;
+
             if (!string.IsNullOrEmpty(SearchText))
 
                 FilteredToolList = ToolList
-                    .Where(t => t.DisplayName.ToLowerInvariant().Contains(SearchText.ToLowerInvariant()))
+                    .Where(t => t.DisplayName != null && t.DisplayName.ToLowerInvariant().Contains(SearchText.ToLowerInvariant()))
                     .OrderBy(t => t.DisplayName);
             else
                 FilteredToolList = ToolList.OrderBy(t => t.DisplayName);
@@ -209,7 +213,7 @@ namespace GalviVia.UI.Modules.Configuration.ViewModels
                                        Id = toolElement.Element(XName.Get("Id", ns)) != null ? Guid.Parse(toolElement.Element(XName.Get("Id", ns)).Value) : Guid.Empty,
                                        Ref = toolElement.Element(XName.Get("Ref", ns)) != null ? toolElement.Element(XName.Get("Ref", ns)).Value : null,
                                        Name = toolElement.Element(XName.Get("Name", ns)) != null ? toolElement.Element(XName.Get("Name", ns)).Value : null,
-                                       DisplayName = toolElement.Element(XName.Get("Name", ns)) != null ? toolElement.Element(XName.Get("Name", ns)).Value : null,
+                                       DisplayName = toolElement.Element(XName.Get("DisplayName", ns)) != null ? toolElement.Element(XName.Get("DisplayName", ns)).Value : null,
                                        ModuleName = toolElement.Element(XName.Get("ModuleName", ns)) != null ? toolElement.Element(XName.Get("ModuleName", ns)).Value : null,
                                        ModuleType = toolElement.Element(XName.Get("ModuleType", ns)) != null ? toolElement.Element(XName.Get("ModuleType", ns)).Value : null,
                                        Version = toolElement.Element(XName.Get("Version", ns)) != null ? toolElement.Element(XName.Get("Version", ns)).Value : null,
@@ -232,8 +236,8 @@ namespace GalviVia.UI.Modules.Configuration.ViewModels
                                 try
                                 {
                                     IOrganizationService orgServiceAsync = (IOrganizationService)resultImport.AsyncState;
-                                    Guid createdImportId = orgServiceAsync.EndCreate(resultImport);
-                                    if (createdImportId == Guid.Empty)
+                                    OrganizationResponse importResponse = orgServiceAsync.EndExecute(resultImport);
+                                    if (importResponse == null)
                                     {
                                         UpdateProgressDialog(dialog, "Import of Tool " + tool.DisplayName + " failed. Solution Import Failed", 100, true);
                                         IsBusy = false;
@@ -241,8 +245,11 @@ namespace GalviVia.UI.Modules.Configuration.ViewModels
 
 
                                 }
-                                catch (Exception)
+                                catch (Exception ex)
                                 {
+                                    // The import request failed: clearing IsBusy also ends the job polling.
+                                    UpdateProgressDialog(dialog, "Import of Tool " + tool.DisplayName + " failed. " + ex.Message, 100, true);
+                                    IsBusy = false;
                                 }
 
                             });//View.Dispatcher.
@@ -282,7 +289,8 @@ namespace GalviVia.UI.Modules.Configuration.ViewModels
                     }
                     catch (Exception ex)
                     {
-                        //continue to check 
+                        //continue to check while the import runs: the job record may not exist yet,
+                        //and a failed import clears IsBusy, which ends the checks
                         ShowImportProgress(ToolName, importJobId, dialog);
                         return;
                     }

@@ -75,6 +75,16 @@ namespace GalviVia.Tests.Configuration
         }
 
         [Fact]
+        public void AvailableToolsReportsAStoppedServerAndSearchesNothing()
+        {
+            AvailableToolsViewModel vm = null;
+            Says("An error occurred while retrieving the available tools.", () => vm = (AvailableToolsViewModel)Open<AvailableToolsView>(StoppedServerUrl).DataContext);
+            Assert.True(HostPage.WaitFor(() => !vm.IsBusy, Wait));
+            HostPage.Run(() => vm.SearchCommand.Execute("trace"));
+            Assert.Null(vm.FilteredToolList);
+        }
+
+        [Fact]
         public void CatalogListsSearchesAndInstallsATool()
         {
             Open<CatalogView>(ConfigurationServers.Url);
@@ -103,6 +113,20 @@ namespace GalviVia.Tests.Configuration
             HostPage.Click("Download and Install");
             Shows("Import of Tool Trace Tool failed. Solution File not available.", Wait);
             Assert.True(HostPage.Click("Close"));
+        }
+
+        [Fact]
+        public void InstallOnAStoppedServerFailsAndLetsTheDialogClose()
+        {
+            var vm = (CatalogViewModel)Open<CatalogView>(StoppedServerUrl).DataContext;
+            Shows("DataGrid datagridCatalog: 2 rows", Wait);
+            HostPage.Type("uxSearchText", "meta");
+            HostPage.Click("Search");
+            HostPage.Pick("datagridCatalog", 0);
+            HostPage.Click("Download and Install");
+            Shows("Import of Tool Metadata Browser failed.", Wait);
+            Assert.True(HostPage.Click("Close"));
+            Assert.False(HostPage.Run(() => vm.IsBusy));
         }
 
         [Fact]
