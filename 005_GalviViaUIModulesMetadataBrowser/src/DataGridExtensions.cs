@@ -25,7 +25,7 @@ namespace GalviVia.UI.Modules.MetadataBrowser
 
             if (objSFD.ShowDialog() == true)
             {
-                string strFormat = objSFD.SafeFileName.Substring(objSFD.SafeFileName.IndexOf('.') + 1).ToUpper();
+                string strFormat = objSFD.SafeFileName.Substring(objSFD.SafeFileName.LastIndexOf('.') + 1).ToUpper();
                 List<DataGridExportSheet> dataGrids = new List<DataGridExportSheet>();
                 dataGrids.Add(new DataGridExportSheet() { Grid = dGrid, Name = "Sheet1" });
 

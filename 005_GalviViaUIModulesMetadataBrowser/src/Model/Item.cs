@@ -51,7 +51,8 @@ namespace GalviVia.UI.Modules.MetadataBrowser.Model
         }
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            // Equal items share a Value, so the hash comes from it.
+            return Value == null ? 0 : Value.GetHashCode();
         }
         public override string ToString()
         {

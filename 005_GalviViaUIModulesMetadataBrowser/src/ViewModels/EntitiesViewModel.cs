@@ -8,6 +8,7 @@ using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Unity;
 using System;
 using System.Collections.ObjectModel;
+using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using System.Linq;
@@ -131,7 +132,21 @@ namespace GalviVia.UI.Modules.MetadataBrowser.ViewModels
             AsyncCallback asyncCallback = new AsyncCallback(result =>
             {
                 IOrganizationService service = (IOrganizationService)result.AsyncState;
-                OrganizationResponse response = service.EndExecute(result);
+                OrganizationResponse response;
+                try
+                {
+                    response = service.EndExecute(result);
+                }
+                catch (Exception ex)
+                {
+                    // The request failed: the error is shown and the view leaves its busy state.
+                    View.Dispatcher.BeginInvoke(() =>
+                    {
+                        MessageBox.Show("An error occurred while retrieving the entities. " + ex.Message);
+                        IsBusy = false;
+                    });
+                    return;
+                }
 
                 // Only the first result is read, and it is cast straight to a collection of
                 // EntityMetadata; any other shape throws inside the callback.
@@ -187,13 +202,12 @@ namespace GalviVia.UI.Modules.MetadataBrowser.ViewModels
 
                     if (!string.IsNullOrEmpty(SearchText))
                     {
-                        // SchemaName and MetadataId are matched case-insensitively, but
-                        // LogicalName and ObjectTypeCode are matched against the text as typed, so
-                        // "Acc" finds a SchemaName "Account" but not a LogicalName "account".
+                        // SchemaName, MetadataId and LogicalName are matched case-insensitively;
+                        // ObjectTypeCode is a number and is matched against the text as typed.
                         SearchList =
                             EntityList.Where(q => (((q.SchemaName.ToLower()).Contains(SearchText.ToLower())) ||
                                                    ((q.MetadataId.Value.ToString().ToLower()).Contains(SearchText.ToLower())) ||
-                                                   ((q.LogicalName.ToLower()).Contains(SearchText)) ||
+                                                   ((q.LogicalName.ToLower()).Contains(SearchText.ToLower())) ||
                                                    ((q.ObjectTypeCode.ToString()).Contains(SearchText)))
                                                   ).OrderBy(q => q.SchemaName);
                     }

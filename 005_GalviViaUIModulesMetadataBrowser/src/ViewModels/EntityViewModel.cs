@@ -8,6 +8,7 @@ using Microsoft.Practices.Unity;
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;
+using System.Windows;
 
 namespace GalviVia.UI.Modules.MetadataBrowser.ViewModels
 {
@@ -96,6 +97,7 @@ namespace GalviVia.UI.Modules.MetadataBrowser.ViewModels
             _dataProvider.RetrieveEntityAttributes(EntityName, result =>
             {
                 EntityMetadata data = EndRetrieveEntity(result);
+                if (data == null) return;
 
                 Action uiUpdate = () =>
                 {
@@ -109,6 +111,7 @@ namespace GalviVia.UI.Modules.MetadataBrowser.ViewModels
             _dataProvider.RetrieveEntityRelationships(EntityName, result =>
             {
                 EntityMetadata data = EndRetrieveEntity(result);
+                if (data == null) return;
 
                 Action uiUpdate = () =>
                 {
@@ -121,10 +124,26 @@ namespace GalviVia.UI.Modules.MetadataBrowser.ViewModels
             });
         }
 
-        private static EntityMetadata EndRetrieveEntity(IAsyncResult result)
+        /// <summary>
+        /// The entity metadata of the reply; null when the request failed, after showing the error
+        /// and leaving the busy state.
+        /// </summary>
+        private EntityMetadata EndRetrieveEntity(IAsyncResult result)
         {
             IOrganizationService service = (IOrganizationService)result.AsyncState;
-            return (EntityMetadata)service.EndExecute(result).Results[0].Value;
+            try
+            {
+                return (EntityMetadata)service.EndExecute(result).Results[0].Value;
+            }
+            catch (Exception ex)
+            {
+                View.Dispatcher.BeginInvoke(() =>
+                {
+                    MessageBox.Show("An error occurred while retrieving the entity. " + ex.Message);
+                    IsBusy = false;
+                });
+                return null;
+            }
         }
     }
 }

@@ -95,9 +95,9 @@ namespace GalviVia.UI.Modules.MetadataBrowser.ViewModels
 
                     if (result == true)
                     {
-                        // Takes the text after the first dot of the chosen file name and
+                        // Takes the text after the last dot of the chosen file name and
                         // uppercases it; "schema.xml" gives "XML".
-                        string strFormat = objSFD.SafeFileName.Substring(objSFD.SafeFileName.IndexOf('.') + 1).ToUpper();
+                        string strFormat = objSFD.SafeFileName.Substring(objSFD.SafeFileName.LastIndexOf('.') + 1).ToUpper();
                         List<DataGridExportSheet> dataGrids = new List<DataGridExportSheet>();
                         EntityView entityView = (EntityView)view;
 

@@ -78,6 +78,14 @@ namespace GalviVia.Tests.MetadataBrowser
         }
 
         [Fact]
+        public void EntitiesReportAStoppedServer()
+        {
+            ShellPage.Start(StoppedServerUrl);
+            Says("An error occurred while retrieving the entities.", () => Assert.True(HostPage.Click("Entities")));
+            Shows("Entities View");
+        }
+
+        [Fact]
         public void SearchMatchesSchemaNameTypeCodeOrMetadataId()
         {
             OpenEntities();
