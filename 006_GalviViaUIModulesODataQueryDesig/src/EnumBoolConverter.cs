@@ -24,8 +24,11 @@ namespace GalviVia.UI.Modules.ODataQueryDesigner
             if (value == null || parameter == null)
                 return value;
 
-            // Parses the parameter case-insensitively into targetType; it runs for any non-null
-            // value, false included.
+            // Only the checked button writes its member back, parsed case-insensitively into
+            // targetType; an unchecked one leaves the source as it is.
+            if (!(bool)value)
+                return System.Windows.DependencyProperty.UnsetValue;
+
             return Enum.Parse(targetType, (string)parameter, true);
         }
     }

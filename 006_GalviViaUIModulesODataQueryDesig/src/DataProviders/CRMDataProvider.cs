@@ -147,11 +147,10 @@ namespace GalviVia.UI.Modules.ODataQueryDesigner.DataProviders
 
             if (em.ManyToManyRelationships != null)
             {
-                // For many-to-many the target shown is always Entity2, whichever side this entity
-                // is on.
+                // For many-to-many the target shown is the entity on the other side.
                 var AttribList = from r in em.ManyToManyRelationships.OrderBy(a => a.SchemaName)
                                  where r.IsValidForAdvancedFind.Value.Equals(true)
-                                 select new { r.SchemaName, EntityLogicalName = r.Entity2LogicalName };
+                                 select new { r.SchemaName, EntityLogicalName = r.Entity1LogicalName == em.LogicalName ? r.Entity2LogicalName : r.Entity1LogicalName };
 
                 foreach (var r in AttribList)
                 {

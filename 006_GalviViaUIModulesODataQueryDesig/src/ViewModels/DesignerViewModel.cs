@@ -434,6 +434,10 @@ namespace GalviVia.UI.Modules.ODataQueryDesigner.ViewModels
                 if (_selectedOneToManyRelationship != null)
                 {
 
+                    // The reply belongs to the relationship selected now, whatever is selected when it
+                    // arrives.
+                    RelationshipClass relationship = _selectedOneToManyRelationship;
+
                     // Callback function called with the result of the query
                     AsyncCallback RetrieveEntityCallback = delegate(System.IAsyncResult result)
                     {
@@ -446,32 +450,32 @@ namespace GalviVia.UI.Modules.ODataQueryDesigner.ViewModels
                             // The related entity's metadata is stored on the relationship itself.
                             // Reselecting a relationship loads it again and replaces the stored
                             // Entity.
-                            _selectedOneToManyRelationship.Entity = _dataProvider.RetrieveEntityAsyncCallback(result);
-                            if (_selectedOneToManyRelationship.Entity != null)
+                            relationship.Entity = _dataProvider.RetrieveEntityAsyncCallback(result);
+                            if (relationship.Entity != null)
                             {
                                 // This uses the same "(Select All)" wiring as the main entity,
                                 // applied to the related entity's attributes.
-                                _selectedOneToManyRelationship.Entity.AllAttributesSelectedEvent += delegate
+                                relationship.Entity.AllAttributesSelectedEvent += delegate
                                 {
-                                    foreach (AttributeClass a in _selectedOneToManyRelationship.Entity.Attributes)
+                                    foreach (AttributeClass a in relationship.Entity.Attributes)
                                     {
                                         if (a.SchemaName != "(Select All)")
                                             a.UpdateSelected = true;
                                     }
                                 };
 
-                                _selectedOneToManyRelationship.Entity.AllAttributesUnSelectedEvent += delegate
+                                relationship.Entity.AllAttributesUnSelectedEvent += delegate
                                 {
-                                    foreach (AttributeClass a in _selectedOneToManyRelationship.Entity.Attributes)
+                                    foreach (AttributeClass a in relationship.Entity.Attributes)
                                     {
                                         if (a.SchemaName != "(Select All)")
                                             a.UpdateSelected = false;
                                     }
                                 };
 
-                                _selectedOneToManyRelationship.Entity.AnyAttributeUnSelectedEvent += delegate
+                                relationship.Entity.AnyAttributeUnSelectedEvent += delegate
                                 {
-                                    _selectedOneToManyRelationship.Entity.Attributes[0].UpdateSelected = false;
+                                    relationship.Entity.Attributes[0].UpdateSelected = false;
                                 };
                             }
 
@@ -531,6 +535,10 @@ namespace GalviVia.UI.Modules.ODataQueryDesigner.ViewModels
                 if (_selectedManyToOneRelationship != null)
                 {
 
+                    // The reply belongs to the relationship selected now, whatever is selected when it
+                    // arrives.
+                    RelationshipClass relationship = _selectedManyToOneRelationship;
+
                     // Callback function called with the result of the query
                     AsyncCallback RetrieveEntityCallback = delegate(System.IAsyncResult result)
                     {
@@ -540,32 +548,32 @@ namespace GalviVia.UI.Modules.ODataQueryDesigner.ViewModels
                         {
 
 
-                            _selectedManyToOneRelationship.Entity = _dataProvider.RetrieveEntityAsyncCallback(result);
-                            if (_selectedManyToOneRelationship.Entity != null)
+                            relationship.Entity = _dataProvider.RetrieveEntityAsyncCallback(result);
+                            if (relationship.Entity != null)
                             {
                                 // This uses the same "(Select All)" wiring as the main entity,
                                 // applied to the related entity's attributes.
-                                _selectedManyToOneRelationship.Entity.AllAttributesSelectedEvent += delegate
+                                relationship.Entity.AllAttributesSelectedEvent += delegate
                                 {
-                                    foreach (AttributeClass a in _selectedManyToOneRelationship.Entity.Attributes)
+                                    foreach (AttributeClass a in relationship.Entity.Attributes)
                                     {
                                         if (a.SchemaName != "(Select All)")
                                             a.UpdateSelected = true;
                                     }
                                 };
 
-                                _selectedManyToOneRelationship.Entity.AllAttributesUnSelectedEvent += delegate
+                                relationship.Entity.AllAttributesUnSelectedEvent += delegate
                                 {
-                                    foreach (AttributeClass a in _selectedManyToOneRelationship.Entity.Attributes)
+                                    foreach (AttributeClass a in relationship.Entity.Attributes)
                                     {
                                         if (a.SchemaName != "(Select All)")
                                             a.UpdateSelected = false;
                                     }
                                 };
 
-                                _selectedManyToOneRelationship.Entity.AnyAttributeUnSelectedEvent += delegate
+                                relationship.Entity.AnyAttributeUnSelectedEvent += delegate
                                 {
-                                    _selectedManyToOneRelationship.Entity.Attributes[0].UpdateSelected = false;
+                                    relationship.Entity.Attributes[0].UpdateSelected = false;
                                 };
                             }
 
@@ -624,6 +632,10 @@ namespace GalviVia.UI.Modules.ODataQueryDesigner.ViewModels
                 if (_selectedManyToManyRelationship != null)
                 {
 
+                    // The reply belongs to the relationship selected now, whatever is selected when it
+                    // arrives.
+                    RelationshipClass relationship = _selectedManyToManyRelationship;
+
                     // Callback function called with the result of the query
                     AsyncCallback RetrieveEntityCallback = delegate(System.IAsyncResult result)
                     {
@@ -633,32 +645,32 @@ namespace GalviVia.UI.Modules.ODataQueryDesigner.ViewModels
                         {
 
 
-                            _selectedManyToManyRelationship.Entity = _dataProvider.RetrieveEntityAsyncCallback(result);
-                            if (_selectedManyToManyRelationship.Entity != null)
+                            relationship.Entity = _dataProvider.RetrieveEntityAsyncCallback(result);
+                            if (relationship.Entity != null)
                             {
                                 // This uses the same "(Select All)" wiring as the main entity,
                                 // applied to the related entity's attributes.
-                                _selectedManyToManyRelationship.Entity.AllAttributesSelectedEvent += delegate
+                                relationship.Entity.AllAttributesSelectedEvent += delegate
                                 {
-                                    foreach (AttributeClass a in _selectedManyToManyRelationship.Entity.Attributes)
+                                    foreach (AttributeClass a in relationship.Entity.Attributes)
                                     {
                                         if (a.SchemaName != "(Select All)")
                                             a.UpdateSelected = true;
                                     }
                                 };
 
-                                _selectedManyToManyRelationship.Entity.AllAttributesUnSelectedEvent += delegate
+                                relationship.Entity.AllAttributesUnSelectedEvent += delegate
                                 {
-                                    foreach (AttributeClass a in _selectedManyToManyRelationship.Entity.Attributes)
+                                    foreach (AttributeClass a in relationship.Entity.Attributes)
                                     {
                                         if (a.SchemaName != "(Select All)")
                                             a.UpdateSelected = false;
                                     }
                                 };
 
-                                _selectedManyToManyRelationship.Entity.AnyAttributeUnSelectedEvent += delegate
+                                relationship.Entity.AnyAttributeUnSelectedEvent += delegate
                                 {
-                                    _selectedManyToManyRelationship.Entity.Attributes[0].UpdateSelected = false;
+                                    relationship.Entity.Attributes[0].UpdateSelected = false;
                                 };
                             }
 

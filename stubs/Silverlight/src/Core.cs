@@ -31,6 +31,9 @@ namespace System.Windows
         internal string Name;
         internal PropertyMetadata Metadata;
 
+        /// <summary>No value: a converter that gives it back leaves the binding's source unchanged.</summary>
+        public static readonly object UnsetValue = new object();
+
         public static DependencyProperty RegisterAttached(string name, Type propertyType, Type ownerType, PropertyMetadata defaultMetadata)
         {
             return new DependencyProperty { Name = name, Metadata = defaultMetadata ?? new PropertyMetadata(null) };

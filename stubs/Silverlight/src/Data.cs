@@ -144,6 +144,7 @@ namespace System.Windows.Data
             {
                 object v = property.GetValue(target, null);
                 if (binding.Converter != null) v = binding.Converter.ConvertBack(v, leafProperty.PropertyType, binding.ConverterParameter, CultureInfo.CurrentCulture);
+                if (v == DependencyProperty.UnsetValue) return;
                 leafProperty.SetValue(leaf, Coerce(v, leafProperty.PropertyType), null);
             }
             catch (Exception ex) { Report(ex); }

@@ -1,4 +1,5 @@
 using GalviVia.Core.CrmSdk;
+using GalviVia.UI.Modules.ODataQueryDesigner;
 using GalviVia.UI.Modules.ODataQueryDesigner.Helpers;
 using GalviVia.UI.Modules.ODataQueryDesigner.Model;
 using Xunit;
@@ -123,6 +124,14 @@ namespace GalviVia.Tests.ODataQueryDesigner
             b.ProcessFiltersWithVariables(e);
             Assert.Equal("$filter=substringof('\" + Name + \"',Name) and PrimaryContactId/Id eq guid'\" + PrimaryContactId + \"' and Telephone1 ne null", b.BuildQuery());
             Assert.Equal("RetrieveRecords : function(Name, PrimaryContactId)", new GalviVia.UI.Modules.ODataQueryDesigner.CodeGenerator().BuildFunctionStub(e));
+        }
+
+        [Fact]
+        public void UncheckedSortButtonWritesNoDirection()
+        {
+            var converter = new EnumBoolConverter();
+            Assert.Equal(SortDirection.desc, converter.ConvertBack(true, typeof(SortDirection), "desc", null));
+            Assert.Same(System.Windows.DependencyProperty.UnsetValue, converter.ConvertBack(false, typeof(SortDirection), "asc", null));
         }
     }
 }

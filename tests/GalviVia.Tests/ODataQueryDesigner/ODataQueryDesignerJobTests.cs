@@ -1,6 +1,12 @@
 using System;
 using System.IO;
+using System.Linq;
 using CrmServer;
+using GalviVia.UI.Modules.ODataQueryDesigner.Model;
+using GalviVia.UI.Modules.ODataQueryDesigner.ViewModels;
+using GalviVia.UI.Modules.ODataQueryDesigner.Views;
+using Microsoft.Practices.Prism.Regions;
+using Microsoft.Practices.ServiceLocation;
 using Microsoft.Xrm.Sdk;
 using Silverlight.Hosting;
 using Xunit;
@@ -89,6 +95,36 @@ namespace GalviVia.Tests.ODataQueryDesigner
             string code = Shows("| RetrieveRecords : function(Name, NumberOfEmployees, Address1_City){");
             Assert.Contains("| var query = \"" + query + "startswith(Name,'\" + Name + \"') and (NumberOfEmployees gt \" + NumberOfEmployees + \" or Address1_City eq '\" + Address1_City + \"')\";", code);
             Assert.Contains("| function ExecuteQuery(query) {", code);
+        }
+
+        [Fact]
+        public void ManyToManyFromTheSecondEntityListsTheFirstEntitysAttributes()
+        {
+            Type("uxEntity", "ContactSet");
+            Shows("[1] [ ] Birthday");
+            Assert.True(HostPage.Pick("uxTabs", 3));
+            Type("uxManyToMany", "galvivia_account_contact");
+            Shows("[ ] Account Name");
+        }
+
+        [Fact]
+        public void RelatedMetadataGoesToTheRelationshipItWasAskedFor()
+        {
+            Type("uxEntity", "ContactSet");
+            Shows("[1] [ ] Birthday");
+            var vm = HostPage.Run(() => (DesignerViewModel)((DesignerView)((IRegionManager)ServiceLocator.Current.GetInstance(typeof(IRegionManager))).Regions["BodyRegion"].ActiveViews.First()).DataContext);
+            RelationshipClass[] asked = HostPage.Run(() => new[] { vm.OneToMany_RelationshipList[0], vm.ManyToOne_RelationshipList[0], vm.ManyToMany_RelationshipList[0] });
+            // Each selection is cleared in the same turn of the UI thread, before its reply arrives.
+            HostPage.Run(() =>
+            {
+                vm.SelectedOneToManyRelationship = asked[0];
+                vm.SelectedOneToManyRelationship = null;
+                vm.SelectedManyToOneRelationship = asked[1];
+                vm.SelectedManyToOneRelationship = null;
+                vm.SelectedManyToManyRelationship = asked[2];
+                vm.SelectedManyToManyRelationship = null;
+            });
+            Assert.True(HostPage.WaitFor(() => asked.All(r => r.Entity != null), 15000));
         }
 
         [Fact]
