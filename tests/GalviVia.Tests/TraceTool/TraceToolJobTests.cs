@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using CrmServer;
+using Microsoft.Win32;
 using Silverlight.Hosting;
 using Xunit;
 using static GalviVia.Tests.ShellPage;
@@ -54,6 +55,23 @@ namespace GalviVia.Tests.TraceTool
         }
 
         [Fact]
+        public void ToggleReportsAnUnreachableDeploymentService()
+        {
+            Assert.True(HostPage.Click("Trace Status"));
+            Shows("uxTraceStatus: Disabled");
+            HostPage.Pick("uxLevel", 0);
+            HostPage.Pick("uxCategory", 15);
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\MSCRM"))
+            {
+                key.SetValue("ServerUrl", StoppedServerUrl);
+                try { Says("An error occurred while changing the trace settings.", () => Assert.True(HostPage.Click("Toggle Tracing"))); }
+                finally { key.SetValue("ServerUrl", TraceServer.Url); }
+            }
+            Assert.True(HostPage.Click("Toggle Tracing"));
+            Shows("uxTraceStatus: Enabled");
+        }
+
+        [Fact]
         public void ToggleWithoutLevelSendsNothing()
         {
             Server.Store.TraceSettings = new TraceSettings { Enabled = false, Categories = string.Empty };
@@ -86,16 +104,45 @@ namespace GalviVia.Tests.TraceTool
             Shows("Traces Viewer (1)");
         }
 
+        static void Browse(string path)
+        {
+            TextReader input = Console.In;
+            Console.SetIn(new StringReader(path + Environment.NewLine));
+            try { Assert.True(HostPage.Click("Browse")); }
+            finally { Console.SetIn(input); }
+        }
+
         [Fact]
         public void BrowseShowsTheLocalFileEntriesOfTheLevel()
         {
             OpenTraces(1, 0);
-            TextReader input = Console.In;
-            Console.SetIn(new StringReader(TraceParserTests.SamplePath + Environment.NewLine));
-            try { Assert.True(HostPage.Click("Browse")); }
-            finally { Console.SetIn(input); }
+            Browse(TraceParserTests.SamplePath);
             string shown = Shows("Traces Viewer (1)");
             Assert.Contains("Info | Platform.Async", shown);
+        }
+
+        [Fact]
+        public void BrowseShowsTheLocalFileEntriesOfTheCategory()
+        {
+            OpenTraces(0, 0);
+            HostPage.Pick("uxCategory", 15);
+            Browse(TraceParserTests.SamplePath);
+            Assert.Contains("Error | Platform.Sdk", Shows("Traces Viewer (1)"));
+
+            // An entry without a category is passed over.
+            string path = Path.GetTempFileName();
+            File.WriteAllText(path, "[2026-03-02 10:15:00.100] Process: w3wp |Level: Error | Start\r\n[2026-03-02 10:15:00.200] Process: w3wp |Category: Application |Level: Error | Stop\r\n");
+            HostPage.Pick("uxCategory", 1);
+            Browse(path);
+            File.Delete(path);
+            Assert.Contains("Error | Application", Shows("Traces Viewer (1)"));
+        }
+
+        [Fact]
+        public void BrowseReportsAFileThatCannotBeRead()
+        {
+            OpenTraces(1, 0);
+            Says("An error occurred while loading the trace file.", () => Browse(Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".log")));
         }
     }
 }

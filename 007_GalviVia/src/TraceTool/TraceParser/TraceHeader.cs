@@ -57,10 +57,8 @@ namespace GalviVia.TraceTool.TraceParser
             if (splitAt != -1)
             {
                 string key = data.Substring(0, splitAt);
-                // The value is not trimmed, so a space after the colon stays in the value.
-                // LocalTime parsing still works because DateTime.TryParse allows surrounding
-                // whitespace.
-                string value = data.Substring(splitAt + 1);
+                // The value is trimmed, so a space after the colon does not stay in it.
+                string value = data.Substring(splitAt + 1).Trim();
 
                 // Key matching is case-sensitive, and unknown keys are ignored.
                 switch (key)

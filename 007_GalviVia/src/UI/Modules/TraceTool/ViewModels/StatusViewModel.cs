@@ -143,15 +143,22 @@ namespace GalviVia.UI.Modules.TraceTool.ViewModels
             // the settings are then read again so the view shows the server state.
             AsyncCallback actionResult = delegate(IAsyncResult resultSetTraceSettings)
             {
-                IOrganizationService tempService = resultSetTraceSettings.AsyncState as IOrganizationService;
-                var traceactionId = tempService.EndCreate(resultSetTraceSettings);
-                if (traceactionId != Guid.Empty)
+                try
                 {
-                    RetrieveTraceSettings();
+                    IOrganizationService tempService = resultSetTraceSettings.AsyncState as IOrganizationService;
+                    var traceactionId = tempService.EndCreate(resultSetTraceSettings);
+                    if (traceactionId != Guid.Empty)
+                    {
+                        RetrieveTraceSettings();
+                    }
+                    else
+                    {
+                        IsBusy = false;
+                    }
                 }
-                else
+                catch (Exception ex)
                 {
-                    IsBusy = false;
+                    ShowError("An error occurred while changing the trace settings. ", ex);
                 }
             };
             _dataProvider.SetTraceSettings(settings, actionResult);
@@ -178,20 +185,27 @@ namespace GalviVia.UI.Modules.TraceTool.ViewModels
                         AsyncCallback actionResult = delegate(IAsyncResult resultRetrieveTraceAction)
                         {
                             IOrganizationService crmService = resultRetrieveTraceAction.AsyncState as IOrganizationService;
-                            Entity result = crmService.EndRetrieve(resultRetrieveTraceAction);
+                            Entity result;
+                            try
+                            {
+                                result = crmService.EndRetrieve(resultRetrieveTraceAction);
+                            }
+                            catch (Exception ex)
+                            {
+                                ShowError("An error occurred while reading the trace settings. ", ex);
+                                return;
+                            }
                             
                             if (result != null)
                             {
                                 TraceSettings settings = new TraceSettings();
                                 
                                 // A missing category or level attribute leaves the value null;
-                                // later it becomes an empty selection.
+                                // later it becomes an empty selection. A missing enabled
+                                // attribute reads as disabled.
                                 settings.Category = result.Attributes.ContainsKey("galvivia_tracecategory") ? new Item(((OptionSetValue)result["galvivia_tracecategory"]).Value.ToString(), "") : null;
                                 settings.Level = result.Attributes.ContainsKey("galvivia_tracelevel") ? new Item(((OptionSetValue)result["galvivia_tracelevel"]).Value.ToString(), "") : null;
-                                // There is no ContainsKey check here, so a missing attribute
-                                // throws inside the inner callback. That callback is outside the
-                                // try block, and IsBusy stays true.
-                                settings.Enabled = (bool)result["galvivia_traceenabled"];                                
+                                settings.Enabled = result.Attributes.ContainsKey("galvivia_traceenabled") && (bool)result["galvivia_traceenabled"];
                                 settings.AccessAllowed = true;
                                 // The callbacks run off the UI thread, so bound properties are set
                                 // through the view's dispatcher.
@@ -214,14 +228,30 @@ namespace GalviVia.UI.Modules.TraceTool.ViewModels
                         _dataProvider.RetrieveTraceAction(traceActionID, actionResult);
                         
                     }
+                    else
+                    {
+                        View.Dispatcher.BeginInvoke(() => IsBusy = false);
+                    }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-                    IsBusy = false;
+                    ShowError("An error occurred while reading the trace settings. ", ex);
                 }
 
             };
             _dataProvider.RetrieveTraceSettings(RetrieveCompleted);
+        }
+
+        /// <summary>
+        /// Shows a failed request's error on the UI thread and leaves the busy state.
+        /// </summary>
+        private void ShowError(string message, Exception ex)
+        {
+            View.Dispatcher.BeginInvoke(() =>
+            {
+                MessageBox.Show(message + ex.Message);
+                IsBusy = false;
+            });
         }
 
     #endregion

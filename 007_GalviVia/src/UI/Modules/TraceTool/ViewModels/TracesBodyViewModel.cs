@@ -332,8 +332,9 @@ namespace GalviVia.UI.Modules.TraceTool.ViewModels
                 if (this._traceList != null)
                 {
                     // The old list is cleared first, so a cancelled dialog or a file with no
-                    // matching entries leaves the view empty.
+                    // matching entries leaves the view empty, and the header counts none.
                     this._traceList.Clear();
+                    this.HeaderInfo = string.Format(HEADER_INFO + " ({0})", this._traceList.Count);
                 }
                 OpenFileDialog dialog = new OpenFileDialog();
                 dialog.Filter = "Text Files (*.log)|*.log";
@@ -348,16 +349,16 @@ namespace GalviVia.UI.Modules.TraceTool.ViewModels
                     traceFile.Parse(dialog.File.OpenRead());
                     IEnumerable<ParsedTraceEntry> entries = traceFile.Entries;
                     // The "All Categories" and "All Levels" entries turn the filter off. All other
-                    // matches ignore case, so "Error" matches "error".
+                    // matches ignore case, so "Error" matches "error". Category names use "_" where
+                    // the file uses ".". An entry whose header had no Category or Level field does
+                    // not match that filter.
                     if (this.SelectedCategory != null && this.SelectedCategory.Name != "All Categories")
                     {
-                        // An entry whose header had no Category field holds null here, and ToLower
-                        // on it throws. That exception is swallowed by the catch below.
-                        entries = entries.Where(entry => entry.Category.ToLower() == this.SelectedCategory.Name.ToLower());
+                        entries = entries.Where(entry => entry.Category != null && entry.Category.ToLower() == this.SelectedCategory.Name.Replace("_", ".").ToLower());
                     }
                     if (this.SelectedLevel != null && this.SelectedLevel.Name != "All Levels")
                     {
-                        entries = entries.Where(entry => entry.Level.ToLower() == this.SelectedLevel.Name.ToLower());
+                        entries = entries.Where(entry => entry.Level != null && entry.Level.ToLower() == this.SelectedLevel.Name.ToLower());
                     }
                     // The filters are lazy LINQ queries, so Count() runs them once here and the
                     // foreach runs them again.
@@ -394,9 +395,9 @@ namespace GalviVia.UI.Modules.TraceTool.ViewModels
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                MessageBox.Show("An error occurred while loading the trace file. " + ex.Message);
             }
             finally
             {
