@@ -21,9 +21,9 @@ namespace GalviVia.TraceTool.Core.Helpers
         /// </summary>
         public static void LoadTraceFiles(Entity InputEntity, IOrganizationService Service)
         {
-            // ToString() is called before the empty check, so a null from ReadCRMRegKey throws
-            // here instead of reaching the plugin exception.
-            string crmInstallDir = RegistryHelper.ReadCRMRegKey("CRM_Server_InstallDir").ToString();
+            // Convert.ToString gives an empty string for a missing value, which the check below
+            // turns into the plugin exception.
+            string crmInstallDir = Convert.ToString(RegistryHelper.ReadCRMRegKey("CRM_Server_InstallDir"));
 
             if (string.IsNullOrEmpty(crmInstallDir))
             {
@@ -297,7 +297,7 @@ namespace GalviVia.TraceTool.Core.Helpers
         /// </summary>
         public static void LoadTraceFilesWithoutData(Entity InputEntity, IOrganizationService Service)
         {
-            string crmInstallDir = RegistryHelper.ReadCRMRegKey("CRM_Server_InstallDir").ToString();
+            string crmInstallDir = Convert.ToString(RegistryHelper.ReadCRMRegKey("CRM_Server_InstallDir"));
 
             if (string.IsNullOrEmpty(crmInstallDir))
             {
