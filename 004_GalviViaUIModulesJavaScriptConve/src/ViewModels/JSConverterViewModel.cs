@@ -474,7 +474,16 @@ namespace GalviVia.UI.Modules.JavaScriptConverter.ViewModels
             AsyncCallback CallBackRetrieveWebResourceList = delegate(IAsyncResult result)
             {
                 IOrganizationService service = (IOrganizationService)result.AsyncState;
-                EntityCollection response = (EntityCollection)service.EndRetrieveMultiple(result);
+                EntityCollection response;
+                try
+                {
+                    response = (EntityCollection)service.EndRetrieveMultiple(result);
+                }
+                catch (Exception ex)
+                {
+                    ShowServiceError("An error occurred while retrieving the web resources. ", ex);
+                    return;
+                }
                 // Built off the UI thread but filled only inside the dispatcher call below.
                 ObservableCollection<Item> webResources = new ObservableCollection<Item>();
 
@@ -512,7 +521,16 @@ namespace GalviVia.UI.Modules.JavaScriptConverter.ViewModels
             {
                 IOrganizationService service = (IOrganizationService)result.AsyncState;
                 // Retrieve by id returns a single entity, not a collection.
-                Entity data = (Entity)service.EndRetrieve(result);
+                Entity data;
+                try
+                {
+                    data = (Entity)service.EndRetrieve(result);
+                }
+                catch (Exception ex)
+                {
+                    ShowServiceError("An error occurred while loading the web resource. ", ex);
+                    return;
+                }
 
                 // Place all your code into the Dispatcher to update the UI thread
                 View.Dispatcher.BeginInvoke(delegate()
@@ -546,17 +564,29 @@ namespace GalviVia.UI.Modules.JavaScriptConverter.ViewModels
         }
         private void SaveJavaScriptWebResource()
         {
+            // The resource that is updated is the one that is published, whatever is selected
+            // when the update ends.
+            string webResourceId = SelectedWebResourceForUpdate == null ? null : SelectedWebResourceForUpdate.Value;
+
             // Use an anonymous delegate to call a lambda function with an anonmyous method
             AsyncCallback CallBackUpdateWebResource = delegate(IAsyncResult result)
             {
                 IOrganizationService service = (IOrganizationService)result.AsyncState;
                 // Publishing starts only after the update has finished, so the published version
                 // contains the new content.
-                service.EndUpdate(result);
+                try
+                {
+                    service.EndUpdate(result);
+                }
+                catch (Exception ex)
+                {
+                    ShowServiceError("An error occurred while saving the web resource. ", ex);
+                    return;
+                }
 
                 View.Dispatcher.BeginInvoke(delegate()
                 {
-                    PublishWebResource();
+                    PublishWebResource(webResourceId);
                 });
             };
             
@@ -571,17 +601,26 @@ namespace GalviVia.UI.Modules.JavaScriptConverter.ViewModels
             }
 
             // Writes the converted text, not the original, to the target resource.
-            _dataProvider.UpdateWebResource(SelectedWebResourceForUpdate.Value, JavaScriptCodeConverted, CallBackUpdateWebResource); 
+            _dataProvider.UpdateWebResource(webResourceId, JavaScriptCodeConverted, CallBackUpdateWebResource); 
         }
 
-        private void PublishWebResource()
+        private void PublishWebResource(string webResourceId)
         {
             // Use an anonymous delegate to call a lambda function with an anonmyous method
             AsyncCallback CallBackPublishWebResource = delegate(IAsyncResult result)
             {
                 IOrganizationService service = (IOrganizationService)result.AsyncState;
                 // The publish response is not inspected; the view only leaves its busy state.
-                OrganizationResponse response = service.EndExecute(result);
+                OrganizationResponse response;
+                try
+                {
+                    response = service.EndExecute(result);
+                }
+                catch (Exception ex)
+                {
+                    ShowServiceError("An error occurred while publishing the web resource. ", ex);
+                    return;
+                }
 
                 View.Dispatcher.BeginInvoke(delegate()
                 {
@@ -592,8 +631,20 @@ namespace GalviVia.UI.Modules.JavaScriptConverter.ViewModels
 
             IsBusy = true;
 
-            // Uses the same target id as the update, read again when publishing starts.
-            _dataProvider.PublishWebResource(SelectedWebResourceForUpdate.Value, CallBackPublishWebResource);
+            // Uses the same target id as the update.
+            _dataProvider.PublishWebResource(webResourceId, CallBackPublishWebResource);
+        }
+
+        /// <summary>
+        /// Shows a failed request's error on the UI thread and leaves the busy state.
+        /// </summary>
+        private void ShowServiceError(string message, Exception ex)
+        {
+            View.Dispatcher.BeginInvoke(delegate()
+            {
+                MessageBox.Show(message + ex.Message);
+                IsBusy = false;
+            });
         }
         #endregion
     }

@@ -91,5 +91,22 @@ namespace GalviVia.Tests.JavaScriptConverter
             byte[] content = System.Convert.FromBase64String((string)Server.Store.Get("webresource", _crm.Id)["content"]);
             Assert.Equal(JSConverterServer.Converted, Encoding.UTF8.GetString(content));
         }
+
+        [Fact]
+        public void LoadAndSaveReportAWebResourceDeletedOnTheServer()
+        {
+            Guid gone = Server.Store.Add(new Entity("webresource") { ["name"] = "new_/gone.js", ["webresourcetype"] = new OptionSetValue(3), ["content"] = "" });
+            ShellPage.Start(JSConverterServer.Url);
+            Assert.True(HostPage.Click("JavaScript Converter"));
+            Shows("new_/gone.js");
+            Server.Service.Delete("webresource", gone);
+            HostPage.Type("uxWebResources", "new_/gone.js");
+            Says("An error occurred while loading the web resource.", () => Assert.True(HostPage.Click("Load Web Resource")));
+
+            HostPage.Type("uxJavaScriptCode", JSConverterServer.Script);
+            HostPage.Click("Convert");
+            Shows("TextBox uxJavaScriptCodeConverted: " + JSConverterServer.Converted);
+            Says("An error occurred while saving the web resource.", () => Assert.True(HostPage.Click("Save Web Resource")));
+        }
     }
 }
