@@ -203,7 +203,17 @@ namespace GalviVia.UI.Modules.Configuration.ViewModels
                 {
                     #region Success
                     UpdateProgressDialog(dialog, null, 100, false);
-                    WebResponse response = GETRequest.EndGetResponse(result);
+                    WebResponse response;
+                    try
+                    {
+                        response = GETRequest.EndGetResponse(result);
+                    }
+                    catch (Exception ex)
+                    {
+                        UpdateProgressDialog(dialog, "Download of Tool " + tool.DisplayName + " failed. " + ex.Message, 100, true);
+                        IsBusy = false;
+                        return;
+                    }
                     string ns = "http://schemas.datacontract.org/2004/07/GalviVia.Service.Configuration";
                     var xmlTool = XDocument.Load(response.GetResponseStream(), LoadOptions.SetBaseUri);
                     response.Close();

@@ -324,8 +324,17 @@ namespace GalviVia.UI.Modules.JavaScriptConverter.ViewModels
                 {
                     IOrganizationService service = (IOrganizationService)result.AsyncState;
                     // EndRetrieveMultiple runs on the callback thread, outside this method's try
-                    // block, so an exception here is not caught by the catch below.
-                    EntityCollection response = (EntityCollection)service.EndRetrieveMultiple(result);
+                    // block, so its failure is caught and shown here.
+                    EntityCollection response;
+                    try
+                    {
+                        response = (EntityCollection)service.EndRetrieveMultiple(result);
+                    }
+                    catch (Exception ex)
+                    {
+                        ShowServiceError("An error occurred during the conversion process. ", ex);
+                        return;
+                    }
 
                     // Place all your code into the Dispatcher to update the UI thread
                     View.Dispatcher.BeginInvoke(delegate()

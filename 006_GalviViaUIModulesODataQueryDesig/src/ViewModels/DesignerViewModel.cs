@@ -105,8 +105,21 @@ namespace GalviVia.UI.Modules.ODataQueryDesigner.ViewModels
                 IOrganizationService proxy = (IOrganizationService)result.AsyncState;
 
                 // The first result of the executed request is cast to a list of entity metadata.
-                // Any other shape throws here.
-                ObservableCollection<EntityMetadata> MetadataEntityList = (ObservableCollection<EntityMetadata>)proxy.EndExecute(result).Results[0].Value;
+                // A failed request is shown, and the progress indicator stopped.
+                ObservableCollection<EntityMetadata> MetadataEntityList;
+                try
+                {
+                    MetadataEntityList = (ObservableCollection<EntityMetadata>)proxy.EndExecute(result).Results[0].Value;
+                }
+                catch (Exception ex)
+                {
+                    View.Dispatcher.BeginInvoke(() =>
+                    {
+                        MessageBox.Show("An error occurred while retrieving the entities. " + ex.Message);
+                        IsBusy = false;
+                    });
+                    return;
+                }
 
                 // Action to update the UI
                 Action updateui = delegate

@@ -98,6 +98,13 @@ namespace GalviVia.Tests.ODataQueryDesigner
         }
 
         [Fact]
+        public void OpenReportsAStoppedServer()
+        {
+            ShellPage.Start(StoppedServerUrl);
+            Says("An error occurred while retrieving the entities.", () => Assert.True(HostPage.Click("OData Query Designer")));
+        }
+
+        [Fact]
         public void ManyToManyFromTheSecondEntityListsTheFirstEntitysAttributes()
         {
             Type("uxEntity", "ContactSet");

@@ -95,6 +95,13 @@ namespace GalviVia.Tests.TraceTool
         }
 
         [Fact]
+        public void TracesReportAStoppedServer()
+        {
+            ShellPage.Start(StoppedServerUrl);
+            Says("An error occurred while retrieving the traces.", () => Assert.True(HostPage.Click("View Traces")));
+        }
+
+        [Fact]
         public void LoadListsTheStoredTracesThatMatch()
         {
             TraceServer.Act(3);

@@ -425,7 +425,16 @@ namespace GalviVia.UI.Modules.TraceTool.ViewModels
                                                           // service as AsyncState, so that EndRetrieveMultiple
                                                           // can be called on it here.
                                                           IOrganizationService orgService = (IOrganizationService)result.AsyncState;
-                                                          EntityCollection traceEntries = orgService.EndRetrieveMultiple(result);
+                                                          EntityCollection traceEntries;
+                                                          try
+                                                          {
+                                                              traceEntries = orgService.EndRetrieveMultiple(result);
+                                                          }
+                                                          catch (Exception ex)
+                                                          {
+                                                              ShowServiceError(ex);
+                                                              return;
+                                                          }
 
                                                           ObservableCollection<TraceEntry> traces = new ObservableCollection<TraceEntry>();
 
@@ -471,7 +480,16 @@ namespace GalviVia.UI.Modules.TraceTool.ViewModels
                                                       result =>
                                                       {
                                                           IOrganizationService orgService = (IOrganizationService)result.AsyncState;
-                                                          EntityCollection traceFilesID = orgService.EndRetrieveMultiple(result);
+                                                          EntityCollection traceFilesID;
+                                                          try
+                                                          {
+                                                              traceFilesID = orgService.EndRetrieveMultiple(result);
+                                                          }
+                                                          catch (Exception ex)
+                                                          {
+                                                              ShowServiceError(ex);
+                                                              return;
+                                                          }
 
                                                           ObservableCollection<Item> traceFiles = new ObservableCollection<Item>();
 
@@ -492,6 +510,18 @@ namespace GalviVia.UI.Modules.TraceTool.ViewModels
 
                                                           this.View.Dispatcher.BeginInvoke(updateAction);
                                                       });
+        }
+
+        /// <summary>
+        /// Shows a failed request's error on the UI thread and leaves the busy state.
+        /// </summary>
+        private void ShowServiceError(Exception ex)
+        {
+            this.View.Dispatcher.BeginInvoke(() =>
+            {
+                MessageBox.Show("An error occurred while retrieving the traces. " + ex.Message);
+                base.IsBusy = false;
+            });
         }
         #endregion
     }
