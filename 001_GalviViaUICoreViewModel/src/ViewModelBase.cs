@@ -1,4 +1,6 @@
+using System;
 using System.ComponentModel;
+using System.Windows;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
@@ -135,6 +137,19 @@ namespace GalviVia.UI.Core.ViewModel
             IRegion bodyRegion = this.RegionManager.Regions["BodyRegion"];
             bodyRegion.Remove(this.View);
             this.EventAggregator.GetEvent<ViewClosedEvent>().Publish(this.View);
+        }
+
+        /// <summary>
+        /// Shows a failed request's error (message, then the exception's message) on the UI
+        /// thread and leaves the busy state; service callbacks call it off the UI thread.
+        /// </summary>
+        protected void ShowServiceError(string message, Exception ex)
+        {
+            this.View.Dispatcher.BeginInvoke(() =>
+            {
+                MessageBox.Show(message + ex.Message);
+                IsBusy = false;
+            });
         }
 
 

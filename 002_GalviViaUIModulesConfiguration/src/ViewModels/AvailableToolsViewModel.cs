@@ -99,12 +99,7 @@ namespace GalviVia.UI.Modules.Configuration.ViewModels
                 }
                 catch (Exception ex)
                 {
-                    // The request failed: the error is shown and the view leaves its busy state.
-                    this.View.Dispatcher.BeginInvoke(() =>
-                    {
-                        MessageBox.Show("An error occurred while retrieving the available tools. " + ex.Message);
-                        IsBusy = false;
-                    });
+                    ShowServiceError("An error occurred while retrieving the available tools. ", ex);
                     return;
                 }
            

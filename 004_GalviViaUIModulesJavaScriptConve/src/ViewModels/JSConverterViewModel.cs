@@ -643,18 +643,6 @@ namespace GalviVia.UI.Modules.JavaScriptConverter.ViewModels
             // Uses the same target id as the update.
             _dataProvider.PublishWebResource(webResourceId, CallBackPublishWebResource);
         }
-
-        /// <summary>
-        /// Shows a failed request's error on the UI thread and leaves the busy state.
-        /// </summary>
-        private void ShowServiceError(string message, Exception ex)
-        {
-            View.Dispatcher.BeginInvoke(delegate()
-            {
-                MessageBox.Show(message + ex.Message);
-                IsBusy = false;
-            });
-        }
         #endregion
     }
 }

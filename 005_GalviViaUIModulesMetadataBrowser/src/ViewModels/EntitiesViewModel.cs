@@ -8,7 +8,6 @@ using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Unity;
 using System;
 using System.Collections.ObjectModel;
-using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using System.Linq;
@@ -139,12 +138,7 @@ namespace GalviVia.UI.Modules.MetadataBrowser.ViewModels
                 }
                 catch (Exception ex)
                 {
-                    // The request failed: the error is shown and the view leaves its busy state.
-                    View.Dispatcher.BeginInvoke(() =>
-                    {
-                        MessageBox.Show("An error occurred while retrieving the entities. " + ex.Message);
-                        IsBusy = false;
-                    });
+                    ShowServiceError("An error occurred while retrieving the entities. ", ex);
                     return;
                 }
 

@@ -8,7 +8,6 @@ using Microsoft.Practices.Unity;
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;
-using System.Windows;
 
 namespace GalviVia.UI.Modules.MetadataBrowser.ViewModels
 {
@@ -137,11 +136,7 @@ namespace GalviVia.UI.Modules.MetadataBrowser.ViewModels
             }
             catch (Exception ex)
             {
-                View.Dispatcher.BeginInvoke(() =>
-                {
-                    MessageBox.Show("An error occurred while retrieving the entity. " + ex.Message);
-                    IsBusy = false;
-                });
+                ShowServiceError("An error occurred while retrieving the entity. ", ex);
                 return null;
             }
         }

@@ -113,11 +113,7 @@ namespace GalviVia.UI.Modules.ODataQueryDesigner.ViewModels
                 }
                 catch (Exception ex)
                 {
-                    View.Dispatcher.BeginInvoke(() =>
-                    {
-                        MessageBox.Show("An error occurred while retrieving the entities. " + ex.Message);
-                        IsBusy = false;
-                    });
+                    ShowServiceError("An error occurred while retrieving the entities. ", ex);
                     return;
                 }
 

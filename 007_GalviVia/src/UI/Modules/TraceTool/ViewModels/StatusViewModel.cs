@@ -158,7 +158,7 @@ namespace GalviVia.UI.Modules.TraceTool.ViewModels
                 }
                 catch (Exception ex)
                 {
-                    ShowError("An error occurred while changing the trace settings. ", ex);
+                    ShowServiceError("An error occurred while changing the trace settings. ", ex);
                 }
             };
             _dataProvider.SetTraceSettings(settings, actionResult);
@@ -192,7 +192,7 @@ namespace GalviVia.UI.Modules.TraceTool.ViewModels
                             }
                             catch (Exception ex)
                             {
-                                ShowError("An error occurred while reading the trace settings. ", ex);
+                                ShowServiceError("An error occurred while reading the trace settings. ", ex);
                                 return;
                             }
                             
@@ -235,23 +235,11 @@ namespace GalviVia.UI.Modules.TraceTool.ViewModels
                 }
                 catch (Exception ex)
                 {
-                    ShowError("An error occurred while reading the trace settings. ", ex);
+                    ShowServiceError("An error occurred while reading the trace settings. ", ex);
                 }
 
             };
             _dataProvider.RetrieveTraceSettings(RetrieveCompleted);
-        }
-
-        /// <summary>
-        /// Shows a failed request's error on the UI thread and leaves the busy state.
-        /// </summary>
-        private void ShowError(string message, Exception ex)
-        {
-            View.Dispatcher.BeginInvoke(() =>
-            {
-                MessageBox.Show(message + ex.Message);
-                IsBusy = false;
-            });
         }
 
     #endregion

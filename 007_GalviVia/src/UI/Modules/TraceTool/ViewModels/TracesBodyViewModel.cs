@@ -432,7 +432,7 @@ namespace GalviVia.UI.Modules.TraceTool.ViewModels
                                                           }
                                                           catch (Exception ex)
                                                           {
-                                                              ShowServiceError(ex);
+                                                              ShowServiceError("An error occurred while retrieving the traces. ", ex);
                                                               return;
                                                           }
 
@@ -487,7 +487,7 @@ namespace GalviVia.UI.Modules.TraceTool.ViewModels
                                                           }
                                                           catch (Exception ex)
                                                           {
-                                                              ShowServiceError(ex);
+                                                              ShowServiceError("An error occurred while retrieving the traces. ", ex);
                                                               return;
                                                           }
 
@@ -510,18 +510,6 @@ namespace GalviVia.UI.Modules.TraceTool.ViewModels
 
                                                           this.View.Dispatcher.BeginInvoke(updateAction);
                                                       });
-        }
-
-        /// <summary>
-        /// Shows a failed request's error on the UI thread and leaves the busy state.
-        /// </summary>
-        private void ShowServiceError(Exception ex)
-        {
-            this.View.Dispatcher.BeginInvoke(() =>
-            {
-                MessageBox.Show("An error occurred while retrieving the traces. " + ex.Message);
-                base.IsBusy = false;
-            });
         }
         #endregion
     }
